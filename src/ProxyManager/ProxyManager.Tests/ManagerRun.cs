@@ -44,5 +44,48 @@ namespace RALDALIN.Client.ProxyManager.Tests
         {
             return Read(form, () => form.Controls[control].Text);
         }
+
+        /// <summary>
+        /// 填入凭证，点击按钮，等到它的工作线程重新启用一个按钮
+        /// </summary>
+        public static void Click(Form form, string button, string accessKey)
+        {
+            form.Invoke((Action)(() =>
+            {
+                form.Controls["txtAccessKey"].Text = accessKey;
+                ((Button)form.Controls[button]).PerformClick();
+            }));
+            for (int i = 0; i < 300 && !Read(form, () => form.Controls["btnStart"].Enabled || form.Controls["btnStop"].Enabled); i++)
+            {
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>
+        /// 在替身服务管理器中安装服务，status 为 null 时卸载
+        /// </summary>
+        public static void Install(string serviceName, string status)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "services", serviceName);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.Delete(file);
+            if (status != null)
+            {
+                File.WriteAllText(file, status);
+            }
+        }
+
+        public static string ServiceFile(string serviceName)
+        {
+            return File.ReadAllText(Path.Combine(Path.GetTempPath(), "services", serviceName));
+        }
+
+        public static void ClearWritten()
+        {
+            foreach (string name in new[] { "raldalin-proxy.cfg", "app-client.yml", "raldalin_proxy_service.xml" })
+            {
+                File.Delete(Path.Combine(Dir, name));
+            }
+        }
     }
 }

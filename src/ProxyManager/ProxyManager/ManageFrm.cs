@@ -203,7 +203,7 @@ namespace RALDALIN.Client.ProxyManager
             {
                 string info = sr.ReadToEnd();
                 sr.Close();
-                string[] lines = info.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] lines = info.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string line in lines)
                 {
                     string[] splitLine = ReadLine(line);

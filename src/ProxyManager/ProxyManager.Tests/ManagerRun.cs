@@ -66,7 +66,7 @@ namespace RALDALIN.Client.ProxyManager.Tests
         /// </summary>
         public static void Install(string serviceName, string status)
         {
-            string file = Path.Combine(Path.GetTempPath(), "services", serviceName);
+            string file = ServicePath(serviceName);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             File.Delete(file);
             if (status != null)
@@ -77,7 +77,12 @@ namespace RALDALIN.Client.ProxyManager.Tests
 
         public static string ServiceFile(string serviceName)
         {
-            return File.ReadAllText(Path.Combine(Path.GetTempPath(), "services", serviceName));
+            return File.ReadAllText(ServicePath(serviceName));
+        }
+
+        private static string ServicePath(string serviceName)
+        {
+            return Path.Combine(Path.GetTempPath(), "services", serviceName);
         }
 
         public static void ClearWritten()

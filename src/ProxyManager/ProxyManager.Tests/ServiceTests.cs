@@ -75,6 +75,27 @@ namespace RALDALIN.Client.ProxyManager.Tests
         }
 
         [Fact]
+        public void MissingTemplateLeavesServiceStoppedAndButtonsBack()
+        {
+            string template = Path.Combine(ManagerRun.Dir, "tmp.yml");
+            File.Move(template, template + ".away");
+            try
+            {
+                ManagerRun.With(form =>
+                {
+                    ManagerRun.Click(form, "btnStart", "key-A1");
+                    Assert.Equal("未运行", ManagerRun.Text(form, "labStatus"));
+                    Assert.True(ManagerRun.Read(form, () => form.Controls["btnStart"].Enabled));
+                    Assert.Equal("Stopped", ManagerRun.ServiceFile("raldalin_proxy"));
+                });
+            }
+            finally
+            {
+                File.Move(template + ".away", template);
+            }
+        }
+
+        [Fact]
         public void CallsByNameStartStopAndGiveState()
         {
             ManagerRun.Install("other_service", "Stopped");

@@ -38,9 +38,15 @@ namespace RALDALIN.Client.ProxyManager
             btnStop.Enabled = false;
             ThreadPool.QueueUserWorkItem((x) =>
             {
-                SaveData();
-                copyFile();
-                Start(this.proxy_name);
+                try
+                {
+                    SaveData();
+                    copyFile();
+                    Start(this.proxy_name);
+                }
+                catch (Exception)
+                {
+                }
                 Action da = () =>
                 {
                     loadRunInfo();

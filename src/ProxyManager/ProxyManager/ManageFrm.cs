@@ -174,9 +174,9 @@ namespace RALDALIN.Client.ProxyManager
 
         private void SaveData()
         {
-            string UpperPath = Assembly.GetEntryAssembly().Location;
+            string exePath = Assembly.GetEntryAssembly().Location;
             using (StreamWriter sw =
-                  new StreamWriter(string.Format("{0}\\{1}", Path.GetDirectoryName(UpperPath), fileName), false /*覆盖原始内容*/))
+                  new StreamWriter(string.Format("{0}\\{1}", Path.GetDirectoryName(exePath), fileName), false /*覆盖原始内容*/))
             {
                 sw.WriteLine("#参数");
                 WriteData(sw, "access", txtAccessKey.Text.Trim());

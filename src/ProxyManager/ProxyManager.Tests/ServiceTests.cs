@@ -43,7 +43,7 @@ namespace RALDALIN.Client.ProxyManager.Tests
         {
             ManagerRun.With(form =>
             {
-                form.BeginInvoke((Action)(() =>
+                IAsyncResult click = form.BeginInvoke((Action)(() =>
                 {
                     form.Controls["txtAccessKey"].Text = "  ";
                     ((Button)form.Controls["btnStart"]).PerformClick();
@@ -56,6 +56,7 @@ namespace RALDALIN.Client.ProxyManager.Tests
                 }
                 Assert.NotNull(box);
                 box.Invoke((Action)box.Close);
+                form.EndInvoke(click);
                 Assert.False(File.Exists(Path.Combine(ManagerRun.Dir, "raldalin-proxy.cfg")));
                 Assert.False(File.Exists(Path.Combine(ManagerRun.Dir, "app-client.yml")));
                 Assert.Equal("Stopped", ManagerRun.ServiceFile("raldalin_proxy"));
